@@ -464,7 +464,10 @@ namespace SimpleWeave
 					_blockSize = dlg.BlockSize;
 					// The options can change the cell size and block spacing, so the scroll
 					// extents are rebuilt.
-					Helper_SetWeave(null);
+					if (_matrix != null)
+					{
+						Helper_SetWeave(null);
+					}
 				}
 			}
 			else if (e.ClickedItem == ctrlHelp)
