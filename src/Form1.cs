@@ -562,6 +562,9 @@ namespace SimpleWeave
 					if (Helper_IsIndexValid(ref index))
 					{
 						Rectangle rect = Helper_IndexToRect(ref index);
+						// Helper_IndexToRect places the cell from the scroll position; it is moved to
+						// the range's origin, which differs from it only in an export.
+						rect.Offset((ctrlHScroll.Value - range.cIndex) * _baseUnit.cCount * _ratio, (ctrlVScroll.Value - range.rIndex) * _baseUnit.rCount * _ratio);
 						byte value = _matrix[range.rIndex + row, range.cIndex + col];
 						Helper_DrawUnit(graphics, value, rect);
 					}
