@@ -118,6 +118,12 @@ namespace SimpleWeave
 		#region Command Entry & Keyboard & Mouse Process
 		private void Form1_MouseWheel(object sender, MouseEventArgs e)
 		{
+			// One row for each notch: a positive Delta scrolls up, a negative one down.
+			int value = ctrlVScroll.Value - e.Delta / 120;
+			if (value >= ctrlVScroll.Minimum && value <= ctrlVScroll.Maximum)
+			{
+				ctrlVScroll.Value = value;
+			}
 		}
 		private void Form1_KeyDown(object sender, KeyEventArgs e)
 		{
