@@ -125,6 +125,17 @@ namespace SimpleWeave
 				ctrlVScroll.Value = value;
 			}
 		}
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			// The arrow keys are dialog keys that would move the focus and never reach KeyPreview,
+			// so they are handed to Form1_KeyDown here.
+			if (keyData >= Keys.Left && keyData <= Keys.Down)
+			{
+				Form1_KeyDown(this, new KeyEventArgs(keyData));
+				return true;
+			}
+			return base.ProcessDialogKey(keyData);
+		}
 		private void Form1_KeyDown(object sender, KeyEventArgs e)
 		{
 			switch (e.KeyData)
