@@ -278,7 +278,7 @@ namespace SimpleWeave
 				}
 				try
 				{
-					using (FileStream fs = File.OpenWrite(fileName))
+					using (FileStream fs = File.Create(fileName))
 					{
 						// GetBuffer can be longer than the data written, so only stream.Length
 						// bytes are written.
