@@ -334,6 +334,11 @@ namespace SimpleWeave
 			stream.Read(buffer, 0, 8);
 			int rowCount = BitConverter.ToInt32(buffer, 0);
 			int colCount = BitConverter.ToInt32(buffer, 4);
+			// Sizes that are not positive, or more cells than the file holds, are not a weave.
+			if (rowCount <= 0 || colCount <= 0 || (long)rowCount * colCount > bufferAll.Length - 8)
+			{
+				return null;
+			}
 			byte[,] matrix = new byte[rowCount, colCount];
 			byte[] rowData = new byte[colCount];
 			for (int i = 0; i < rowCount; i++)
@@ -341,6 +346,11 @@ namespace SimpleWeave
 				stream.Read(rowData, 0, rowData.Length);
 				for (int j = 0; j < colCount; j++)
 				{
+					// A colour above Cyan has no UnitData name for Helper_DrawUnit to draw.
+					if ((rowData[j] & 15) > (byte)UnitData.Cyan)
+					{
+						return null;
+					}
 					matrix[i, j] = rowData[j];
 				}
 			}

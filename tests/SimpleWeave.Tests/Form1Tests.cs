@@ -274,6 +274,31 @@ namespace SimpleWeave.Tests
         }
 
         [Fact]
+        public void OpenWeaveFile_RefusesATruncatedOrDamagedFile()
+        {
+            string fileName = TempFile(".wv");
+            using (Form1 form = Start())
+            {
+                SetWeave(form, Painted());
+                SaveThroughToolbar(form, fileName);
+                byte[] saved = File.ReadAllBytes(fileName);
+
+                File.WriteAllBytes(fileName, saved.Take(saved.Length - 1).ToArray());
+                Assert.Null(Call(form, "Helper_MatrixFromFile", fileName));
+
+                byte[] negative = (byte[])saved.Clone();
+                negative[3] = 0xFF;
+                File.WriteAllBytes(fileName, negative);
+                Assert.Null(Call(form, "Helper_MatrixFromFile", fileName));
+
+                byte[] unknownColour = (byte[])saved.Clone();
+                unknownColour[8 + 2] = 8;
+                File.WriteAllBytes(fileName, unknownColour);
+                Assert.Null(Call(form, "Helper_MatrixFromFile", fileName));
+            }
+        }
+
+        [Fact]
         public void SaveDialog_WithoutAFileNameWarnsAndStaysOpen()
         {
             string warning = null;
