@@ -120,7 +120,7 @@ namespace SimpleWeave
 		{
 			// One row for each notch: a positive Delta scrolls up, a negative one down.
 			int value = ctrlVScroll.Value - e.Delta / 120;
-			if (value >= ctrlVScroll.Minimum && value <= ctrlVScroll.Maximum)
+			if (value >= ctrlVScroll.Minimum && value <= ctrlVScroll.Maximum - ctrlVScroll.LargeChange + 1)
 			{
 				ctrlVScroll.Value = value;
 			}
@@ -141,15 +141,15 @@ namespace SimpleWeave
 			switch (e.KeyData)
 			{
 				case Keys.Up:
-					// The checks keep Value within Minimum..Maximum, because assigning a value
-					// outside that range to a scroll bar throws.
+					// The checks keep Value within Minimum and the last reachable position,
+					// Maximum - LargeChange + 1, as the scroll bar itself does.
 					if (ctrlVScroll.Value - 1 >= ctrlVScroll.Minimum)
 					{
 						ctrlVScroll.Value -= 1;
 					}
 					break;
 				case Keys.Down:
-					if (ctrlVScroll.Value + 1 <= ctrlVScroll.Maximum)
+					if (ctrlVScroll.Value + 1 <= ctrlVScroll.Maximum - ctrlVScroll.LargeChange + 1)
 					{
 						ctrlVScroll.Value += 1;
 					}
@@ -161,7 +161,7 @@ namespace SimpleWeave
 					}
 					break;
 				case Keys.Right:
-					if (ctrlHScroll.Value + 1 <= ctrlHScroll.Maximum)
+					if (ctrlHScroll.Value + 1 <= ctrlHScroll.Maximum - ctrlHScroll.LargeChange + 1)
 					{
 						ctrlHScroll.Value += 1;
 					}
