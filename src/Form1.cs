@@ -300,7 +300,7 @@ namespace SimpleWeave
 				Helper_DrawUnits(gp, ref range);
 				try
 				{
-					image.Save(fileName);
+					image.Save(fileName, extension == ".jpg" ? ImageFormat.Jpeg : extension == ".bmp" ? ImageFormat.Bmp : ImageFormat.Png);
 				}
 				catch
 				{
