@@ -298,6 +298,7 @@ namespace SimpleWeave
 				Graphics gp = Graphics.FromImage(image);
                 Helper_DrawLines(gp, ref range);
 				Helper_DrawUnits(gp, ref range);
+				gp.Dispose();
 				try
 				{
 					image.Save(fileName, extension == ".jpg" ? ImageFormat.Jpeg : extension == ".bmp" ? ImageFormat.Bmp : ImageFormat.Png);
@@ -305,6 +306,10 @@ namespace SimpleWeave
 				catch
 				{
 					return false;
+				}
+				finally
+				{
+					image.Dispose();
 				}
 			}
 			return true;
@@ -477,6 +482,7 @@ namespace SimpleWeave
                 Graphics gp = Graphics.FromImage(image);
                 Helper_DrawLines(gp, ref range);
                 Helper_DrawUnits(gp, ref range);
+                gp.Dispose();
                 Clipboard.SetData(DataFormats.Bitmap, image);
 			}
 			else if (e.ClickedItem == ctrlOptions)
@@ -607,39 +613,43 @@ namespace SimpleWeave
 			// UnitData member name, so those names must match known colour names.
 			Color color =  colorData == 0 ? Color.White : Color.FromName(Enum.GetName(typeof(UnitData), colorData));
             UnitData patternData = (UnitData)(byte)(unitData & 240);
+			Pen pen = new Pen(color);
+			SolidBrush brush = new SolidBrush(color);
 			switch (patternData)
 			{
 				case UnitData.HollowRect:
 					graphics.FillRectangle(Brushes.White, rect);
-					graphics.DrawRectangle(new Pen(color), rect.X +  rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
+					graphics.DrawRectangle(pen, rect.X +  rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
 					break;		
 				// The solid-rectangle radio carries UnitData.White as its figure tag, so this case
 				// fills the whole cell with the chosen colour.
 				case UnitData.White:				
-					graphics.FillRectangle(new SolidBrush(color), rect);
+					graphics.FillRectangle(brush, rect);
 					break;
 				case UnitData.HollowRound:					
 					graphics.FillRectangle(Brushes.White, rect);
-					graphics.DrawEllipse(new Pen(color), rect.X + rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
+					graphics.DrawEllipse(pen, rect.X + rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
 					break;
 				case UnitData.SolidRound:					
 					graphics.FillRectangle(Brushes.White, rect);
-					graphics.FillEllipse(new SolidBrush(color), rect.X + rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
+					graphics.FillEllipse(brush, rect.X + rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
 					break;
 				case UnitData.HollowTriangle:
 					graphics.FillRectangle(Brushes.White, rect);
-					graphics.DrawPolygon(new Pen(color), new Point[]{new Point((rect.Left + rect.Right) / 2, rect.Top + rect.Height / 5), new Point(rect.Left + rect.Width / 5, rect.Bottom - rect.Height / 5), new Point(rect.Right - rect.Width / 5, rect.Bottom - rect.Height / 5)});
+					graphics.DrawPolygon(pen, new Point[]{new Point((rect.Left + rect.Right) / 2, rect.Top + rect.Height / 5), new Point(rect.Left + rect.Width / 5, rect.Bottom - rect.Height / 5), new Point(rect.Right - rect.Width / 5, rect.Bottom - rect.Height / 5)});
 					break;
 				case UnitData.SolidTriangle:
 					graphics.FillRectangle(Brushes.White, rect);
-					graphics.FillPolygon(new SolidBrush(color), new Point[]{new Point((rect.Left + rect.Right) / 2, rect.Top + rect.Height / 5), new Point(rect.Left + rect.Width / 5, rect.Bottom - rect.Height / 5), new Point(rect.Right - rect.Width / 5, rect.Bottom - rect.Height / 5)});
+					graphics.FillPolygon(brush, new Point[]{new Point((rect.Left + rect.Right) / 2, rect.Top + rect.Height / 5), new Point(rect.Left + rect.Width / 5, rect.Bottom - rect.Height / 5), new Point(rect.Right - rect.Width / 5, rect.Bottom - rect.Height / 5)});
 					break;
 				case UnitData.Cross:
 					graphics.FillRectangle(Brushes.White, rect);
-					graphics.DrawLine(new Pen(color), rect.X +  rect.Width / 5, rect.Y + rect.Height / 5, rect.Right - rect.Width / 5, rect.Bottom - rect.Height / 5);
-					graphics.DrawLine(new Pen(color), rect.Right - rect.Width / 5, rect.Y + rect.Height / 5, rect.X +  rect.Width / 5, rect.Bottom - rect.Height / 5);
+					graphics.DrawLine(pen, rect.X +  rect.Width / 5, rect.Y + rect.Height / 5, rect.Right - rect.Width / 5, rect.Bottom - rect.Height / 5);
+					graphics.DrawLine(pen, rect.Right - rect.Width / 5, rect.Y + rect.Height / 5, rect.X +  rect.Width / 5, rect.Bottom - rect.Height / 5);
 				    break;
 			}
+			pen.Dispose();
+			brush.Dispose();
 		}
 		#endregion
 
@@ -710,6 +720,7 @@ namespace SimpleWeave
 				Rectangle rect = Helper_IndexToRect(ref index);
 				byte unitData = _matrix[index.rIndex, index.cIndex];
                 Helper_DrawUnit(graphics, unitData, rect);
+				graphics.Dispose();
 			}
 		}
 		private void ctrl_Scroll_ValueChanged(object sender, EventArgs e)
@@ -739,6 +750,7 @@ namespace SimpleWeave
             Range range = new Range(rowOffset, colOffset, drawRow, drawCol);
 			Helper_DrawLines(graphics, ref range);
 			Helper_DrawUnits(graphics, ref range);
+			graphics.Dispose();
 			scrollBar.Tag = false;
 		}
 		#endregion
