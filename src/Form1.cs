@@ -85,7 +85,7 @@ namespace SimpleWeave
 
             // Each tag is OR-ed into one unit byte by Helper_ComposeUnitData, so figure tags must
             // only use the high nibble and colour tags only the low nibble.
-            ctrlSolidRect.Tag = UnitData.White;
+            ctrlSolidRect.Tag = UnitData.SolidRect;
             ctrlSolidRound.Tag = UnitData.SolidRound;
             ctrlSolidTriangle.Tag = UnitData.SolidTriangle;
             ctrlHollowRect.Tag = UnitData.HollowRect;
@@ -612,7 +612,7 @@ namespace SimpleWeave
 			// Colour 0 is drawn white. Any other colour value is turned into a Color through its
 			// UnitData member name, so those names must match known colour names.
 			Color color =  colorData == 0 ? Color.White : Color.FromName(Enum.GetName(typeof(UnitData), colorData));
-            UnitData patternData = (UnitData)(byte)(unitData & 240);
+            UnitData patternData = (UnitData)(unitData & 240);
 			Pen pen = new Pen(color);
 			SolidBrush brush = new SolidBrush(color);
 			switch (patternData)
@@ -621,9 +621,7 @@ namespace SimpleWeave
 					graphics.FillRectangle(Brushes.White, rect);
 					graphics.DrawRectangle(pen, rect.X +  rect.Width / 5, rect.Y + rect.Height / 5, rect.Width * 3 / 5, rect.Height * 3 / 5);
 					break;		
-				// The solid-rectangle radio carries UnitData.White as its figure tag, so this case
-				// fills the whole cell with the chosen colour.
-				case UnitData.White:				
+				case UnitData.SolidRect:				
 					graphics.FillRectangle(brush, rect);
 					break;
 				case UnitData.HollowRound:					
